@@ -26,21 +26,17 @@ namespace StorageService.Tests
                 conn.Open();
                 new SqliteCommand("CREATE TABLE WindowsLogonInfo (UserName TEXT, Password TEXT); " +
                     "INSERT INTO WindowsLogonInfo VALUES ('recorder', 'secret')", conn).ExecuteNonQuery();
-            }
 
-            string strUserName = "";
-            string strPassword = "";
-            Assert.True(SystemControl.GetLogOnUserInfo(ref strUserName, ref strPassword));
-            Assert.Equal("recorder", strUserName);
-            Assert.Equal("secret", strPassword);
+                string strUserName = "";
+                string strPassword = "";
+                Assert.True(SystemControl.GetLogOnUserInfo(ref strUserName, ref strPassword));
+                Assert.Equal("recorder", strUserName);
+                Assert.Equal("secret", strPassword);
 
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + strDB))
-            {
-                conn.Open();
                 new SqliteCommand("UPDATE WindowsLogonInfo SET UserName = ''", conn).ExecuteNonQuery();
+                strUserName = "";
+                Assert.False(SystemControl.GetLogOnUserInfo(ref strUserName, ref strPassword));
             }
-            strUserName = "";
-            Assert.False(SystemControl.GetLogOnUserInfo(ref strUserName, ref strPassword));
         }
     }
 }
