@@ -19,6 +19,12 @@ namespace StorageService
         /// </summary>
         public static string m_strServiceName = "Recording Server Storage";
 
+        /// <summary>
+        /// How long StartWin32Service waits for a service to settle or to reach Running, as long as
+        /// the Service Control Manager itself waits for a service to start.
+        /// </summary>
+        private static TimeSpan m_tsWaitTimeout = TimeSpan.FromSeconds(30);
+
         public SystemControl()
         {
         }
@@ -40,8 +46,9 @@ namespace StorageService
                 {
                     Svr.ServiceName = strServiceName;
 
-                    // Every status except Running leads to a start, including the pending and
-                    // paused states. Running is left as it is.
+                    // Every status except Running leads to Running: a pending state is let to settle
+                    // first, then a paused service is continued and a stopped one started. Running is
+                    // left as it is.
                     switch (Svr.Status)
                     {
                         case ServiceControllerStatus.Stopped:
@@ -50,10 +57,25 @@ namespace StorageService
                         case ServiceControllerStatus.ContinuePending:
                         case ServiceControllerStatus.PausePending:
                         case ServiceControllerStatus.Paused:
-                            Svr.Start();
-                            // No timeout is given, so this blocks until the service reports
-                            // Running.
-                            Svr.WaitForStatus(ServiceControllerStatus.Running);
+                            if (Svr.Status == ServiceControllerStatus.StopPending)
+                            {
+                                Svr.WaitForStatus(ServiceControllerStatus.Stopped, m_tsWaitTimeout);
+                            }
+                            else if (Svr.Status == ServiceControllerStatus.PausePending)
+                            {
+                                Svr.WaitForStatus(ServiceControllerStatus.Paused, m_tsWaitTimeout);
+                            }
+                            if (Svr.Status == ServiceControllerStatus.Paused)
+                            {
+                                Svr.Continue();
+                            }
+                            else if (Svr.Status == ServiceControllerStatus.Stopped)
+                            {
+                                Svr.Start();
+                            }
+                            // A service that fails during start-up and falls back to Stopped never
+                            // reports Running, so the wait ends with a TimeoutException and false.
+                            Svr.WaitForStatus(ServiceControllerStatus.Running, m_tsWaitTimeout);
                             break;
                         default:
                             break;
