@@ -6,7 +6,7 @@ using System.ServiceProcess;
 namespace StorageService
 {
     /// <summary>
-    /// ProjectInstaller 의 요약 설명입니다.
+    /// StorageServiceInstaller 의 요약 설명입니다.
     /// </summary>
     [RunInstaller(true)]
     public class StorageServiceInstaller : Installer
